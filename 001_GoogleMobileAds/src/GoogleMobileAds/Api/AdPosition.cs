@@ -1,0 +1,14 @@
+using UnityEngine;
+
+#pragma warning disable 1591
+
+namespace GoogleMobileAds.Api {
+	public enum AdPosition {
+		Top = 0,
+		  Bottom = 1,
+		  TopLeft = 2,
+		  TopRight = 3,
+		  BottomLeft = 4,
+		  BottomRight = 5
+	}
+}
