@@ -1,0 +1,33 @@
+using UnityEngine;
+using Xunit;
+
+namespace Tests
+{
+    public class StartTests : Game
+    {
+        [Fact]
+        public void PreloadOpensTheMenuKeepsTheAdsAndTheFirstAdHidesTheSplash()
+        {
+            Start();
+            string shown = Play("wait 0.02");
+            Assert.StartsWith("scene 0 loaded\nscene 1 loaded\n", shown);
+            Assert.NotNull(GameObject.Find("admob"));
+            Assert.NotNull(GameObject.Find("Canvas/splash"));
+            shown = Play("wait 1");
+            Assert.Equal(1, Count(shown, "interstitial shown:"));
+            Assert.Contains("hidden: Canvas/splash", shown);
+        }
+
+        [Fact]
+        public void AWrongCommandOrUnknownObjectPrintsOneLineAndTheGameGoesOn()
+        {
+            Start();
+            Play();
+            Assert.Equal("unknown command: jump\n", Play("jump"));
+            Assert.Equal("no object named Nobody\n", Play("where Nobody"));
+            Assert.Contains("scene 1 loaded", Play("wait 0.02"));
+        }
+
+        internal static int Count(string text, string part) => text.Split(part).Length - 1;
+    }
+}
