@@ -10,12 +10,14 @@ namespace Example
 {
     public static class Commands
     {
-        // A fresh start of the game: scene 0 loads; saved progress stays.
+        // A fresh start of the game: scene 0 loads and plays its first frame, at whose end preload
+        // has loaded the menu; saved progress stays.
         public static void Start()
         {
             Scenes.Register();
             Host.Reset();
             Host.LoadScene(0);
+            Host.Frame();
         }
 
         public static void Run(string line)

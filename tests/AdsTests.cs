@@ -11,7 +11,7 @@ namespace Tests
         public void TheFirstInterstitialShowsOnceReadyAndTheNextStartsLoading()
         {
             Start();
-            Assert.DoesNotContain("interstitial", Play("wait 0.98"));
+            Assert.DoesNotContain("interstitial", Play("wait 0.96"));
             Assert.Contains("interstitial shown: " + Bridge.getInterstitial() + "\n", Play("wait 0.04"));
             Assert.False(admobAds.interstitial.IsLoaded());
             Play("wait 1");

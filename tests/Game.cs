@@ -32,6 +32,8 @@ namespace Tests
             return shown;
         }
 
+        protected static int Count(string text, string part) => text.Split(part).Length - 1;
+
         protected static Transform Find(string name) => GameObject.Find(name).transform;
 
         public void Dispose() => Console.SetOut(console);

@@ -9,11 +9,10 @@ namespace Tests
         public void PreloadOpensTheMenuKeepsTheAdsAndTheFirstAdHidesTheSplash()
         {
             Start();
-            string shown = Play("wait 0.02");
-            Assert.StartsWith("scene 0 loaded\nscene 1 loaded\n", shown);
+            Assert.Equal("scene 0 loaded\nscene 1 loaded\n", Play());
             Assert.NotNull(GameObject.Find("admob"));
             Assert.NotNull(GameObject.Find("Canvas/splash"));
-            shown = Play("wait 1");
+            string shown = Play("wait 1");
             Assert.Equal(1, Count(shown, "interstitial shown:"));
             Assert.Contains("hidden: Canvas/splash", shown);
         }
@@ -25,9 +24,7 @@ namespace Tests
             Play();
             Assert.Equal("unknown command: jump\n", Play("jump"));
             Assert.Equal("no object named Nobody\n", Play("where Nobody"));
-            Assert.Contains("scene 1 loaded", Play("wait 0.02"));
+            Assert.Contains("banner shown:", Play("wait 0.02"));
         }
-
-        internal static int Count(string text, string part) => text.Split(part).Length - 1;
     }
 }
