@@ -84,7 +84,7 @@ public class collisionDetection : MonoBehaviour {//collision detector is attache
         // A checkpoint counts only when both coordinates are non-zero. Missing keys read as 0, so
         // with nothing saved the no-checkpoint popup appears after 0.2 seconds and the click
         // counter resets.
-        if (PlayerPrefs.GetFloat("playerXL0") != 0f && PlayerPrefs.GetFloat("playerYL0") != 0f)
+        if (PlayerPrefs.GetFloat("playerXL1") != 0f && PlayerPrefs.GetFloat("playerYL1") != 0f)
         {
             checkPointPopUp.SetActive(true);
         }
