@@ -54,7 +54,6 @@ namespace UnityEngine
             touching.RemoveAll(o => o == null);
             building = true;
             try { build(); } finally { building = false; }
-            foreach (MonoBehaviour m in Behaviours()) Awaken(m);
             Print("scene " + buildIndex + " loaded");
         }
 

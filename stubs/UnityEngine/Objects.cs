@@ -138,7 +138,7 @@ namespace UnityEngine
         {
             T component = new T { gameObject = this };
             components.Add(component);
-            if (component is MonoBehaviour m && !Host.building && activeInHierarchy) Host.Awaken(m);
+            if (component is MonoBehaviour m && activeInHierarchy) Host.Awaken(m);
             return component;
         }
 
