@@ -14,7 +14,7 @@ namespace UnityEngine
     {
         readonly Type javaClass;
 
-        public AndroidJavaObject(string className, params object[] args)
+        public AndroidJavaObject(string className)
         {
             javaClass = AppDomain.CurrentDomain.GetAssemblies().Select(a => a.GetType(className)).FirstOrDefault(t => t != null)
                 ?? throw new Exception("java.lang.ClassNotFoundException: " + className);

@@ -145,11 +145,7 @@ namespace UnityEngine
         public static bool GetKeyDown(KeyCode key) => Host.keysDown.Contains(key);
     }
 
-    public class YieldInstruction
-    {
-    }
-
-    public sealed class WaitForSeconds : YieldInstruction
+    public sealed class WaitForSeconds
     {
         internal readonly float seconds;
 
@@ -158,7 +154,7 @@ namespace UnityEngine
 
     // Runs to its first yield at once; resumes after WaitForSeconds of game time, or the next
     // frame; ends with its object.
-    public sealed class Coroutine : YieldInstruction
+    public sealed class Coroutine
     {
         internal readonly MonoBehaviour owner;
         readonly IEnumerator routine;

@@ -18,12 +18,7 @@ namespace UnityEngine
 
         public static void Destroy(Object obj)
         {
-            GameObject go = obj as GameObject;
-            if (go == null)
-            {
-                if (obj is Component c) { c.destroyed = true; c.gameObject.components.Remove(c); }
-                return;
-            }
+            GameObject go = (GameObject)obj;
             foreach (Transform child in go.transform.children.ToList()) Destroy(child.gameObject);
             go.destroyed = true;
             foreach (Component c in go.components) c.destroyed = true;
@@ -33,8 +28,7 @@ namespace UnityEngine
 
         public static void DontDestroyOnLoad(Object target)
         {
-            GameObject go = target as GameObject ?? ((Component)target).gameObject;
-            go.transform.root.gameObject.kept = true;
+            (target as GameObject ?? ((Component)target).gameObject).kept = true;
         }
 
         // A destroyed object compares equal to null, as in Unity.
@@ -165,13 +159,7 @@ namespace UnityEngine
         public Vector3 localPosition;
         public Quaternion localRotation = Quaternion.identity;
 
-        public Transform parent
-        {
-            get => parentTransform;
-            set => SetParent(value);
-        }
-
-        public Transform root => parentTransform == null ? this : parentTransform.root;
+        public Transform parent => parentTransform;
 
         // As in Unity, the world position and rotation stay as they were.
         public void SetParent(Transform newParent)
