@@ -50,7 +50,6 @@ namespace UnityEngine
                 return;
             }
             foreach (GameObject o in objects.Where(o => o.transform.parent == null && !o.kept).ToList()) Object.Destroy(o);
-            coroutines.RemoveAll(c => c.owner == null);
             touching.RemoveAll(o => o == null);
             building = true;
             try { build(); } finally { building = false; }
