@@ -85,8 +85,7 @@ namespace UnityEngine
             Send("FixedUpdate");
             foreach (Rigidbody rb in objects.Where(o => o.activeInHierarchy).Select(o => o.GetComponent<Rigidbody>()).Where(rb => rb != null).ToList())
                 rb.Step(FrameTime);
-            foreach (GameObject o in touching.Where(o => o != null && o.activeInHierarchy).ToList())
-                foreach (MonoBehaviour m in o.components.OfType<MonoBehaviour>().ToList()) m.Receive("OnCollisionStay", null);
+            foreach (GameObject o in touching.Where(o => o != null && o.activeInHierarchy).ToList()) o.Receive("OnCollisionStay");
             Send("Update");
             foreach (Coroutine c in coroutines.ToList())
                 if (c.owner == null || (c.wakeTime <= time + 1e-4 && !c.Step())) coroutines.Remove(c);
@@ -117,13 +116,13 @@ namespace UnityEngine
         {
             if (touching.Contains(body)) return;
             touching.Add(body);
-            foreach (MonoBehaviour m in body.components.OfType<MonoBehaviour>().ToList()) m.Receive("OnCollisionEnter", null);
+            body.Receive("OnCollisionEnter");
         }
 
         public static void Untouch(GameObject body)
         {
             if (!touching.Remove(body)) return;
-            foreach (MonoBehaviour m in body.components.OfType<MonoBehaviour>().ToList()) m.Receive("OnCollisionExit", null);
+            body.Receive("OnCollisionExit");
         }
     }
 

@@ -140,10 +140,16 @@ namespace UnityEngine
 
         public void SendMessage(string methodName, object value = null)
         {
+            if (!Receive(methodName, value)) Host.Print("SendMessage " + methodName + " has no receiver!");
+        }
+
+        // Sends the message to every script of this object; false when none has it.
+        internal bool Receive(string message, object value = null)
+        {
             bool received = false;
             foreach (MonoBehaviour m in components.OfType<MonoBehaviour>().ToList())
-                received |= m.Receive(methodName, value);
-            if (!received) Host.Print("SendMessage " + methodName + " has no receiver!");
+                received |= m.Receive(message, value);
+            return received;
         }
 
         // Finds an active object by its name, or by its path from a root object ("Canvas/joystick").
