@@ -1,6 +1,7 @@
 using Bridge = com.android.util.UnityBridge;
 using UnityBridge;
 using UnityEngine;
+using UnityEngine.SceneManagement;
 using Xunit;
 
 namespace Tests
@@ -16,6 +17,9 @@ namespace Tests
             Assert.False(admobAds.interstitial.IsLoaded());
             Play("wait 1");
             Assert.True(admobAds.interstitial.IsLoaded());
+            // Loading scene 0 again makes a second ads object, which goes without forcing another ad.
+            SceneManager.LoadScene(0);
+            Assert.DoesNotContain("interstitial shown", Play("wait 2"));
         }
 
         [Fact]

@@ -20,7 +20,7 @@ public class admobAds : MonoBehaviour
     public static bool firstInterstitialShown; 
     void Awake()
     {
-        if (instance == null) { instance = this; } else { Destroy(gameObject); }//destroy duplicates
+        if (instance == null) { instance = this; } else { Destroy(gameObject); return; }//destroy duplicates
         DontDestroyOnLoad(gameObject);//keep on loading scenes
 
         firstInterstitialShown = false;
