@@ -68,6 +68,10 @@ public class hummerScript : MonoBehaviour {
 	}
 	void FixedUpdate(){
 		collisionStayIsCalled=false;
+		//no more forces once the level is finished
+		if (levelIsFinished == true) {
+			return;
+		}
 		//if the cart is in the range of the bridge
 		if ((transform.position - centerOfRotation.position).magnitude < minDistanceRange) {
 			//perpVector is the direction of the circular motion of the cart
