@@ -34,7 +34,7 @@ public class bermaScript : MonoBehaviour //berma script is attached to player
     }
     // Use this for initialization
     void Start () {
-        lastVelocity = rb.velocity.z;
+        lastVelocity = rb.velocity.x;
         jump = false;
         distanceDelta = Vector3.zero;
         lastDirection = Vector3.zero;
