@@ -6,8 +6,10 @@ namespace UnityBridge
         public static string getString(string var)
         {
             string result;
-            AndroidJavaObject ajo = new AndroidJavaObject("com.android.util.UnityBridge");
-            result = ajo.CallStatic<string>("get"+var);
+            using (AndroidJavaObject ajo = new AndroidJavaObject("com.android.util.UnityBridge"))
+            {
+                result = ajo.CallStatic<string>("get"+var);
+            }
             return result;
         }
     }

@@ -10,7 +10,7 @@ using System.Reflection;
 
 namespace UnityEngine
 {
-    public class AndroidJavaObject
+    public class AndroidJavaObject : IDisposable
     {
         readonly Type javaClass;
 
@@ -25,6 +25,11 @@ namespace UnityEngine
             MethodInfo method = javaClass.GetMethod(methodName, BindingFlags.Public | BindingFlags.Static)
                 ?? throw new Exception("java.lang.NoSuchMethodError: " + methodName);
             return (ReturnType)method.Invoke(null, args);
+        }
+
+        // The Java object holds no native reference here, so there is nothing to release.
+        public void Dispose()
+        {
         }
     }
 }
