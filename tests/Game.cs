@@ -36,6 +36,11 @@ namespace Tests
 
         protected static Transform Find(string name) => GameObject.Find(name).transform;
 
-        public void Dispose() => Console.SetOut(console);
+        // The game ends with the test, and what it prints then is not kept.
+        public void Dispose()
+        {
+            Host.Reset();
+            Console.SetOut(console);
+        }
     }
 }

@@ -1,3 +1,4 @@
+using UnityBridge;
 using UnityEngine;
 using Xunit;
 
@@ -44,7 +45,7 @@ namespace Tests
                 Assert.Equal("", Play($"click Canvas OnLevelClick {level}", "wait 0.02"));
                 PlayerPrefs.SetInt(flag, 1);
             }
-            Assert.Contains($"shown: Canvas/level{level - 1}/loading\nscene {level} loaded", Play($"click Canvas OnLevelClick {level}", "wait 0.02"));
+            Assert.Contains($"shown: Canvas/level{level - 1}/loading\nbanner destroyed: {Getter.getString("Banner")}\nscene {level} loaded", Play($"click Canvas OnLevelClick {level}", "wait 0.02"));
         }
 
         [Fact]

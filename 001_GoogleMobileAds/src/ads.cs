@@ -33,4 +33,9 @@ public class ads : MonoBehaviour {
         // Load the banner with the request.
         bannerView.LoadAd(request);
     }
+
+    void OnDestroy()
+    {
+        bannerView.Destroy();
+    }
 }

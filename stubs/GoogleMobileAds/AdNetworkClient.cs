@@ -1,7 +1,7 @@
 /*
  * Stand-in for the ad network: the client of both an interstitial and a banner. An ad is ready one
  * second of game time after LoadAd, never with an empty ad unit id; showing a ready interstitial
- * prints it and uses it up; a banner prints itself once it is loaded.
+ * prints it and uses it up; a banner prints itself once it is loaded, and again when destroyed.
  */
 using System;
 using GoogleMobileAds.Api;
@@ -70,6 +70,7 @@ namespace GoogleMobileAds.Common
 
 		public void DestroyBannerView()
 		{
+			Console.WriteLine("banner destroyed: " + adUnitId);
 		}
 	}
 }

@@ -20,6 +20,7 @@ namespace UnityEngine
         {
             GameObject go = (GameObject)obj;
             foreach (Transform child in go.transform.children.ToList()) Destroy(child.gameObject);
+            foreach (MonoBehaviour m in go.components.OfType<MonoBehaviour>().Where(m => m.awoken)) m.Receive("OnDestroy", null);
             go.destroyed = true;
             foreach (Component c in go.components) c.destroyed = true;
             go.transform.parent?.children.Remove(go.transform);

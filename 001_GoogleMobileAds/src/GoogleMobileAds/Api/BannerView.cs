@@ -19,5 +19,10 @@ namespace GoogleMobileAds.Api
 		{
 			client.LoadAd(request);
 		}
+
+		public void Destroy()
+		{
+			client.DestroyBannerView();
+		}
 	}
 }
