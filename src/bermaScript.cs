@@ -19,7 +19,7 @@ public class bermaScript : MonoBehaviour //berma script is attached to player
     float lastVelocity;
     Rigidbody rb ;
     public float lerpTime;
-    float sheitValue;
+    float targetDrag;
     public float sheitLerpTime;
     Vector3 distanceDelta;
     Vector3 lastDirection;
@@ -28,7 +28,7 @@ public class bermaScript : MonoBehaviour //berma script is attached to player
     {
         rb = GetComponent<Rigidbody>();
         // The first child is the pivot that the arm vectors in addForce are measured from.
-        centerOfRotation = this.transform.GetChild(0).GetComponent<Transform>();
+        centerOfRotation = this.transform.GetChild(0);
         
 
     }
@@ -59,7 +59,7 @@ public class bermaScript : MonoBehaviour //berma script is attached to player
     {
         // Drag moves a fraction sheitLerpTime·deltaTime of the way toward the target each frame,
         // so setDrag changes drag gradually.
-        rb.drag = Mathf.Lerp(rb.drag, sheitValue, sheitLerpTime* Time.deltaTime);
+        rb.drag = Mathf.Lerp(rb.drag, targetDrag, sheitLerpTime* Time.deltaTime);
 
 
         // Tilt is kept within ±20°. An angle in (20, 280) snaps to 20, and an angle in [280, 340)
@@ -98,7 +98,7 @@ public class bermaScript : MonoBehaviour //berma script is attached to player
                 }
                 else
                 {
-                    setDrag(sheitValue);
+                    setDrag(targetDrag);
                 }
 
             }
@@ -115,12 +115,12 @@ public class bermaScript : MonoBehaviour //berma script is attached to player
                 
                 || Vector3.Angle(hummer.position - centerOfRotation.position, hummer.position - direction) < 30f )
         {
-            rb.AddForce(Vector3.ClampMagnitude(hummer.position - direction, 3f) * power * 1f);
+            rb.AddForce(Vector3.ClampMagnitude(hummer.position - direction, 3f) * power);
         }
     }
    public void setDrag(float value)
     {
-        sheitValue = value;
+        targetDrag = value;
     }
     public float getDrag()
     {
