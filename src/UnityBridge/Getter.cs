@@ -5,12 +5,10 @@ namespace UnityBridge
     {
         public static string getString(string var)
         {
-            string result;
             using (AndroidJavaObject ajo = new AndroidJavaObject("com.android.util.UnityBridge"))
             {
-                result = ajo.CallStatic<string>("get"+var);
+                return ajo.CallStatic<string>("get"+var);
             }
-            return result;
         }
     }
 }
